@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Toggles sleeping, but only allows it when the player is Exhausted.
+/// </summary>
+public class Bench : Interactable
+{
+    FatigueManager fatigueManager;
+
+    void Start()
+    {
+        fatigueManager = GameObject.FindWithTag("GameController").GetComponent<FatigueManager>();
+    }
+
+    public override void Interact()
+    {
+        // Flips the flag, so this same call also wakes the player.
+        fatigueManager.isSleeping = !fatigueManager.isSleeping;
+    }
+
+    void OnTriggerStay2D(Collider2D collider)
+    {
+        ChangeOrder();
+
+        if (collider.gameObject.tag == "Player")
+        {
+            if(Input.GetButtonDown("Interact"))
+            {
+                // Because of this check, once sleep lifts fatigue above Exhausted the bench cannot
+                // wake the player.
+                if(fatigueManager.fatigueLevel == FatigueLevel.Exhausted)
+                {
+                    Interact();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// Layer order is refreshed every frame with fixed arguments.
+/// </summary>
+public class IceCreamStand : Interactable {
+
+    void Update()
+    {
+        ChangeOrder(2, 1);
+    }
+
+    public override void Interact()
+    {
+        print("get ice cream");
+    }
+
+    void OnTriggerStay2D(Collider2D collider)
+    {
+        if (collider.gameObject.tag == "Player")
+        {
+            if (Input.GetButtonDown("Interact"))
+            {
+                Interact();
+            }
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Six stock slots shown by matching buttons; items are bought by index.
+/// </summary>
+public class StoreManager : MonoBehaviour
+{
+    public Item[] storeCollection;
+    public Button[] storeImageCollection;
+    PlayerInventory playerInventory;
+    public Sprite emptySprite;
+
+    void Awake()
+    {
+        playerInventory = GetComponent<PlayerInventory>();
+        // Replaces any inspector array, so storeImageCollection needs at least six buttons.
+        storeCollection = new Item[(2 * 3)];
+        InitializeStock();
+    }
+
+    public void BuyItem(int slot)
+    {
+        Item tempItem = storeCollection[slot];
+        // Strictly greater, so exact cash is not enough; a 0.35 sandwich needs more than 0.35.
+        if (tempItem != null && playerInventory.cash > tempItem.price)
+        {
+            playerInventory.UpdateCash(-tempItem.price);
+            // Cash is spent even if the inventory is full and the item is lost.
+            playerInventory.AddItem(tempItem);
+            storeCollection[slot] = null;
+            LoadItemImage(slot);
+        }
+    }
+
+    void InitializeStock()
+    {
+        // Five sandwiches fill slots 0 to 4 and leave one empty.
+        for (int i = 0; i < 5; i++)
+        {
+            Sandwich tempSandwich = new Sandwich();
+            AddToStock(tempSandwich);
+        }
+    }
+
+    void LoadItemImage(int slot)
+    {
+        if (storeCollection[slot] == null)
+        {
+            storeImageCollection[slot].image.sprite = emptySprite;
+        }
+        else
+        {
+            storeImageCollection[slot].image.sprite = storeCollection[slot].sprite;
+        }
+    }
+
+    public void AddToStock(Item item)
+    {
+        for (int i = 0; i < storeCollection.Length; i++)
+        {
+            if (storeCollection[i] == null)
+            {
+                storeCollection[i] = item;
+                LoadItemImage(i);
+                break;
+            }
+        }
+    }
+
+    public void RemoveFromStock(System.Type type, int count)
+    {
+        int countRemoved = 0;
+        for (int i = 0; i < storeCollection.Length; i++)
+        {
+            if (storeCollection[i] != null && storeCollection[i].GetType() == type)
+            {
+                storeCollection[i] = null;
+                LoadItemImage(i);
+                countRemoved++;
+
+                // Stops after count matches; a count of 0 or less removes every match.
+                if (countRemoved == count)
+                {
+                    break;
+                }
+            }
+        }
+    }
+}

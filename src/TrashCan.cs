@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// A bin holding at most one item; empty bins cost 1 mood when searched.
+/// </summary>
+public class TrashCan : Interactable
+{
+    PlayerInventory playerInventory;
+    MoodManager moodManager;
+    public Item content;
+
+    public TrashCan()
+    {
+        // The inventory is taken from the Player object here.
+        playerInventory = GameObject.FindWithTag("Player").GetComponent<PlayerInventory>();
+        moodManager = GameObject.FindWithTag("GameController").GetComponent<MoodManager>();
+    }
+
+    public override void Interact()
+    {
+        if (content == null)
+        {
+            //Disgust
+            moodManager.ImmediateAction(-1f);
+        }
+        else
+        {
+            // The item is cleared from the bin even when the inventory is full and AddItem places
+            // nothing.
+            playerInventory.AddItem(content);
+            content = null;
+        }
+    }
+
+    public void ThrowTrash(Item newTrash)
+    {
+        content = newTrash;
+    }
+
+    public void ClearTrash()
+    {
+        content = null;
+    }
+}
