@@ -12,7 +12,13 @@ public class IceCreamStand : Interactable {
 
     public override void Interact()
     {
-        print("get ice cream");
+        PlayerInventory playerInventory = GameObject.FindWithTag("GameController").GetComponent<PlayerInventory>();
+        IceCream iceCream = new IceCream();
+        if (playerInventory.cash >= iceCream.price)
+        {
+            playerInventory.UpdateCash(-iceCream.price);
+            playerInventory.AddItem(iceCream);
+        }
     }
 
     void OnTriggerStay2D(Collider2D collider)
