@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Toggles sleeping, but only allows it when the player is Exhausted.
+/// Toggles sleeping, but only lets the player fall asleep when Exhausted.
 /// </summary>
 public class Bench : Interactable
 {
@@ -26,9 +26,7 @@ public class Bench : Interactable
         {
             if(Input.GetButtonDown("Interact"))
             {
-                // Because of this check, once sleep lifts fatigue above Exhausted the bench cannot
-                // wake the player.
-                if(fatigueManager.fatigueLevel == FatigueLevel.Exhausted)
+                if(fatigueManager.isSleeping || fatigueManager.fatigueLevel == FatigueLevel.Exhausted)
                 {
                     Interact();
                 }

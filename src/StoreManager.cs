@@ -22,8 +22,8 @@ public class StoreManager : MonoBehaviour
     public void BuyItem(int slot)
     {
         Item tempItem = storeCollection[slot];
-        // Strictly greater, so exact cash is not enough; a 0.35 sandwich needs more than 0.35.
-        if (tempItem != null && playerInventory.cash > tempItem.price)
+        // Exact cash is enough: a 0.35 sandwich sells for 0.35.
+        if (tempItem != null && playerInventory.cash >= tempItem.price)
         {
             playerInventory.UpdateCash(-tempItem.price);
             // Cash is spent even if the inventory is full and the item is lost.
