@@ -93,4 +93,15 @@ public class BeggingSpot : Interactable
         inventory.UpdateCash(1f);
 
     }
+
+    void OnTriggerStay2D(Collider2D collider)
+    {
+        if (collider.gameObject.tag == "Player")
+        {
+            if (Input.GetButtonDown("Interact"))
+            {
+                Interact();
+            }
+        }
+    }
 }

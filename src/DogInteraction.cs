@@ -29,10 +29,9 @@ public class DogInteraction : Interactable
         // Runs every frame even when idle, so the timer keeps growing and the dog is usable from
         // the start.
         timeSinceInteract += Time.deltaTime;
-        if (timeSinceInteract > activityLength)
+        if (isActive && timeSinceInteract > activityLength)
         {
-            // Writes 0 to the shared mood activity every frame once the timer has passed,
-            // including while idle.
+            // Ends only its own activity; while idle it leaves the shared mood activity alone.
             moodManager.activityValue = 0f;
             isActive = false;
         }

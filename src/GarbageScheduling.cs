@@ -10,16 +10,9 @@ public class GarbageScheduling : MonoBehaviour
 
     void Awake()
     {
-        // Overwrites any inspector assignment with five fresh cans, so indices 0 to 4 are always
-        // valid.
-        trashCans = new TrashCan[5];
-        for(int i = 0; i < trashCans.Length; i++)
-        {
-            trashCans[i] = new TrashCan();
-        }
-
         //Initial stock
         trashCans[0].ThrowTrash(new HalfEatenSandwich());
+        trashCans[1].ThrowTrash(new Purse());
         trashCans[2].ThrowTrash(new HalfEatenSandwich());
     }
 

@@ -36,4 +36,15 @@ public class PurseLady : ConversationNpc
     {
 
     }
+
+    void OnTriggerStay2D(Collider2D collider)
+    {
+        if (collider.gameObject.tag == "Player")
+        {
+            if (Input.GetButtonDown("Interact"))
+            {
+                Interact();
+            }
+        }
+    }
 }

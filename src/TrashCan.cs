@@ -11,8 +11,7 @@ public class TrashCan : Interactable
 
     public TrashCan()
     {
-        // The inventory is taken from the Player object here.
-        playerInventory = GameObject.FindWithTag("Player").GetComponent<PlayerInventory>();
+        playerInventory = GameObject.FindWithTag("GameController").GetComponent<PlayerInventory>();
         moodManager = GameObject.FindWithTag("GameController").GetComponent<MoodManager>();
     }
 
@@ -40,5 +39,16 @@ public class TrashCan : Interactable
     public void ClearTrash()
     {
         content = null;
+    }
+
+    void OnTriggerStay2D(Collider2D collider)
+    {
+        if (collider.gameObject.tag == "Player")
+        {
+            if (Input.GetButtonDown("Interact"))
+            {
+                Interact();
+            }
+        }
     }
 }
