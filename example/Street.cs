@@ -91,17 +91,17 @@ public static class Street
         dog.AddComponent<DogControl>();
         dog.AddComponent<DogInteraction>();
         dog.AddComponent<Animator>();
-        GameObject roadDog = Thing("RoadDog", 2.75f, -1f, 0.5f, "Dog");
+        GameObject roadDog = Thing("RoadDog", 2.75f, -1.5f, 0.5f, "Dog");
         roadDog.AddComponent<DogDeathControl>();
         DogDeathInteraction roadkill = roadDog.AddComponent<DogDeathInteraction>();
         roadDog.AddComponent<Animator>();
         roadkill.conversationStrings = new[] { "Woof!", "The dog wags its tail and wants to come along." };
-        roadkill.deadDog = Thing("DeadDog", 2.75f, -2.5f);
-        roadkill.bus = Thing("Bus", -25f, -2.5f, 1f, "Killer");
+        roadkill.deadDog = Thing("DeadDog", 2.75f, -3f);
+        roadkill.bus = Thing("Bus", -25f, -3f, 1f, "Killer");
         roadkill.deadDog.GetComponent<SpriteRenderer>().enabled = roadkill.bus.GetComponent<SpriteRenderer>().enabled = false;
         GameObject road = new GameObject("Roadkill");
         road.tag = "Roadkill";
-        road.transform.position = new Vector3(2.75f, -4f);
+        road.transform.position = new Vector3(2.75f, -4.5f);
         road.AddComponent<Collider2D>().radius = 2f;
 
         Thing("Car1", 12f, -3.5f).AddComponent<CarControl>();
@@ -203,10 +203,11 @@ public static class Street
             inventory.cashText.text, string.Join(", ", inventory.inventoryItems.Select(item => item == null ? "-" : item.GetType().Name)), line);
     }
 
-    // Every object with a sprite or an image.
+    // Where the camera looks, and every object with a sprite or an image.
     static string Look()
     {
-        StringBuilder screen = new StringBuilder();
+        Vector3 view = Camera.main.transform.position;
+        StringBuilder screen = new StringBuilder(string.Format("Main Camera at ({0:F2}, {1:F2})\n", view.x, view.y));
         foreach (GameObject thing in Engine.objects)
         {
             SpriteRenderer sprite = thing.GetComponent<SpriteRenderer>();
