@@ -152,25 +152,25 @@ public static class Street
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         GameObject controller = GameObject.FindWithTag("GameController");
-        int n = 0;
-        bool counted = words.Length == 2 && int.TryParse(words[1], out n) || words.Length == 3 && int.TryParse(words[2], out n);
+        int n;
+        bool counted = int.TryParse(words.LastOrDefault(), out n);
         if (words.Length == 2 && words[0] == "press")
         {
             Engine.Run(1, new string[0], words[1]);
         }
-        else if (counted && words.Length == 3 && words[0] == "hold")
+        else if (words.Length == 3 && words[0] == "hold" && counted)
         {
             Engine.Run(n, words[1].Split(','), null);
         }
-        else if (counted && words[0] == "wait")
+        else if (words.Length == 2 && words[0] == "wait" && counted)
         {
             Engine.Run(n, new string[0], null);
         }
-        else if (counted && words[0] == "use" && n >= 1 && n <= 4)
+        else if (words.Length == 2 && words[0] == "use" && counted && n >= 1 && n <= 4)
         {
             controller.GetComponent<PlayerInventory>().UseItem(n - 1);
         }
-        else if (counted && words[0] == "buy" && n >= 1 && n <= 6)
+        else if (words.Length == 2 && words[0] == "buy" && counted && n >= 1 && n <= 6)
         {
             if (!canvas.enabled || !GameObject.FindWithTag("StorePanel"))
             {
@@ -178,7 +178,7 @@ public static class Street
             }
             controller.GetComponent<StoreManager>().BuyItem(n - 1);
         }
-        else if (line.Trim() == "look")
+        else if (words.Length == 1 && words[0] == "look")
         {
             return Look() + Status();
         }
