@@ -35,11 +35,6 @@ namespace UnityEngine
         {
             return gameObject.GetComponent<T>();
         }
-
-        public T GetComponentInChildren<T>() where T : Component
-        {
-            return gameObject.GetComponentInChildren<T>();
-        }
     }
 
     public class Behaviour : Component
@@ -67,7 +62,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
