@@ -9,7 +9,7 @@ public class TrashCan : Interactable
     MoodManager moodManager;
     public Item content;
 
-    public TrashCan()
+    void Start()
     {
         playerInventory = GameObject.FindWithTag("GameController").GetComponent<PlayerInventory>();
         moodManager = GameObject.FindWithTag("GameController").GetComponent<MoodManager>();

@@ -79,6 +79,7 @@ namespace UnityEngine
     {
         public static readonly List<GameObject> objects = new List<GameObject>();
         internal static int frameCount;
+        internal static bool constructing;
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 

@@ -69,9 +69,19 @@ namespace UnityEngine
             active = value;
         }
 
+        // As in Unity, a script's constructor may not look up the scene; Awake and Start may.
         public T AddComponent<T>() where T : Component, new()
         {
-            T component = new T();
+            Engine.constructing = true;
+            T component;
+            try
+            {
+                component = new T();
+            }
+            finally
+            {
+                Engine.constructing = false;
+            }
             component.gameObject = this;
             components.Add(component);
             return component;
@@ -102,6 +112,10 @@ namespace UnityEngine
         // Finds active objects only, as Unity does.
         public static GameObject FindWithTag(string tag)
         {
+            if (Engine.constructing)
+            {
+                throw new System.InvalidOperationException("FindWithTag is not allowed to be called from a MonoBehaviour constructor");
+            }
             return Engine.objects.Find(o => o.tag == tag && o.activeInHierarchy);
         }
 
