@@ -49,6 +49,11 @@ public class BeggingSpot : Interactable
                 isBegging = false;
             }
         }
+
+        if (playerInRange && Input.GetButtonDown("Interact"))
+        {
+            Interact();
+        }
     }
 
     void BeggingResult()
@@ -98,10 +103,7 @@ public class BeggingSpot : Interactable
     {
         if (collider.gameObject.tag == "Player")
         {
-            if (Input.GetButtonDown("Interact"))
-            {
-                Interact();
-            }
+            playerInRange = true;
         }
     }
 }

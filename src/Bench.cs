@@ -12,6 +12,17 @@ public class Bench : Interactable
         fatigueManager = GameObject.FindWithTag("GameController").GetComponent<FatigueManager>();
     }
 
+    void Update()
+    {
+        if(playerInRange && Input.GetButtonDown("Interact"))
+        {
+            if(fatigueManager.isSleeping || fatigueManager.fatigueLevel == FatigueLevel.Exhausted)
+            {
+                Interact();
+            }
+        }
+    }
+
     public override void Interact()
     {
         // Flips the flag, so this same call also wakes the player.
@@ -24,13 +35,7 @@ public class Bench : Interactable
 
         if (collider.gameObject.tag == "Player")
         {
-            if(Input.GetButtonDown("Interact"))
-            {
-                if(fatigueManager.isSleeping || fatigueManager.fatigueLevel == FatigueLevel.Exhausted)
-                {
-                    Interact();
-                }
-            }
+            playerInRange = true;
         }
     }
 }

@@ -36,16 +36,18 @@ public class DogDeathInteraction : ConversationNpc
         {
             bus.transform.Translate(Vector2.right * 15f * Time.deltaTime);
         }
+
+        if (playerInRange && Input.GetButtonDown("Interact"))
+        {
+            Interact();
+        }
     }
 
     void OnTriggerStay2D(Collider2D collider)
     {
         if (collider.gameObject.tag == "Player")
         {
-            if (Input.GetButtonDown("Interact"))
-            {
-                Interact();
-            }
+            playerInRange = true;
         }
     }
 

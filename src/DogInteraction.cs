@@ -35,17 +35,19 @@ public class DogInteraction : Interactable
             moodManager.activityValue = 0f;
             isActive = false;
         }
+
+        //Cooldown before interactable
+        if (playerInRange && Input.GetButtonDown("Interact") && timeSinceInteract > activityLength)
+        {
+            Interact();
+        }
     }
 
     void OnTriggerStay2D(Collider2D collider)
     {
         if (collider.gameObject.tag == "Player")
         {
-            //Cooldown before interactable
-            if (Input.GetButtonDown("Interact") && timeSinceInteract > activityLength)
-            {
-                Interact();
-            }
+            playerInRange = true;
         }
     }
 }

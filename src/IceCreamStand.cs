@@ -8,6 +8,10 @@ public class IceCreamStand : Interactable {
     void Update()
     {
         ChangeOrder(2, 1);
+        if (playerInRange && Input.GetButtonDown("Interact"))
+        {
+            Interact();
+        }
     }
 
     public override void Interact()
@@ -25,10 +29,7 @@ public class IceCreamStand : Interactable {
     {
         if (collider.gameObject.tag == "Player")
         {
-            if (Input.GetButtonDown("Interact"))
-            {
-                Interact();
-            }
+            playerInRange = true;
         }
     }
 }

@@ -34,17 +34,17 @@ public class PurseLady : ConversationNpc
 
     void Update()
     {
-
+        if (playerInRange && Input.GetButtonDown("Interact"))
+        {
+            Interact();
+        }
     }
 
     void OnTriggerStay2D(Collider2D collider)
     {
         if (collider.gameObject.tag == "Player")
         {
-            if (Input.GetButtonDown("Interact"))
-            {
-                Interact();
-            }
+            playerInRange = true;
         }
     }
 }

@@ -16,6 +16,14 @@ public class ShopToggle : Interactable
         panel.SetActive(false);
     }
 
+    void Update()
+    {
+        if (playerInRange && Input.GetButtonDown("Interact"))
+        {
+            Interact();
+        }
+    }
+
     public override void Interact()
     {
         if (isOpen)
@@ -34,10 +42,7 @@ public class ShopToggle : Interactable
     {
         if (collider.gameObject.tag == "Player")
         {
-            if (Input.GetButtonDown("Interact"))
-            {
-                Interact();
-            }
+            playerInRange = true;
         }
     } 
 }

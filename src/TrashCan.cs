@@ -15,6 +15,14 @@ public class TrashCan : Interactable
         moodManager = GameObject.FindWithTag("GameController").GetComponent<MoodManager>();
     }
 
+    void Update()
+    {
+        if (playerInRange && Input.GetButtonDown("Interact"))
+        {
+            Interact();
+        }
+    }
+
     public override void Interact()
     {
         if (content == null)
@@ -45,10 +53,7 @@ public class TrashCan : Interactable
     {
         if (collider.gameObject.tag == "Player")
         {
-            if (Input.GetButtonDown("Interact"))
-            {
-                Interact();
-            }
+            playerInRange = true;
         }
     }
 }

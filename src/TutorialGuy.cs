@@ -32,6 +32,11 @@ public class TutorialGuy : ConversationNpc
                 Destroy(gameObject);
             }
         }
+
+        if(playerInRange && Input.GetButtonDown("Interact"))
+        {
+            Interact();
+        }
     }
 
     void OnTriggerEnter2D(Collider2D collider)
@@ -50,10 +55,7 @@ public class TutorialGuy : ConversationNpc
     {
         if(collider.gameObject.tag == "Player")
         {
-            if(Input.GetButtonDown("Interact"))
-            {
-                Interact();
-            }
+            playerInRange = true;
         }
     }
 }

@@ -13,6 +13,14 @@ public class publicPhone : Interactable
         inventory = GameObject.FindWithTag("GameController").GetComponent<PlayerInventory>();
     }
 
+    void Update()
+    {
+        if(playerInRange && Input.GetButtonDown("Interact"))
+        {
+            Interact();
+        }
+    }
+
     public override void Interact()
     {
         // Checked first because UpdateCash would clamp at 0 and give a free call.
@@ -27,10 +35,7 @@ public class publicPhone : Interactable
         ChangeOrder();
         if(collider.gameObject.tag == "Player")
         {
-            if(Input.GetButtonDown("Interact"))
-            {
-                Interact();
-            }
+            playerInRange = true;
         }
     }
 }

@@ -130,8 +130,8 @@ namespace UnityEngine
             return from.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
         }
 
-        // Enter on the first frame two colliders overlap, Stay on every frame they do, to every
-        // script on both objects.
+        // Enter on the first frame two colliders overlap, Stay on every frame they do, Exit on the
+        // first frame they no longer do, to every script on both objects.
         static void Triggers()
         {
             List<Collider2D> colliders = objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Collider2D>()).Where(c => c != null).ToList();
@@ -155,6 +155,10 @@ namespace UnityEngine
                     }
                     SendBoth("OnTriggerStay2D", a, b);
                 }
+            }
+            foreach ((Collider2D a, Collider2D b) in touching.Where(pair => !now.Contains(pair)))
+            {
+                SendBoth("OnTriggerExit2D", a, b);
             }
             touching = now;
         }
