@@ -18,10 +18,9 @@ public class IceCreamStand : Interactable {
     {
         PlayerInventory playerInventory = GameObject.FindWithTag("GameController").GetComponent<PlayerInventory>();
         IceCream iceCream = new IceCream();
-        if (playerInventory.cash >= iceCream.price)
+        if (playerInventory.cash >= iceCream.price && playerInventory.AddItem(iceCream))
         {
             playerInventory.UpdateCash(-iceCream.price);
-            playerInventory.AddItem(iceCream);
         }
     }
 

@@ -66,18 +66,19 @@ public class PlayerInventory : MonoBehaviour
         }
     }
 
-    public void AddItem(Item item)
+    public bool AddItem(Item item)
     {
-        // Takes the first empty slot; when all four are full the item is dropped silently.
+        // Takes the first empty slot; false when all four are full.
         for (int i = 0; i < inventoryItems.Length; i++)
         {
             if (inventoryItems[i] == null)
             {
                 inventoryItems[i] = item;
                 LoadItemImage(i);
-                break;
+                return true;
             }
         }
+        return false;
     }
 
     public bool HasItem(System.Type itemType)

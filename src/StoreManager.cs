@@ -23,11 +23,9 @@ public class StoreManager : MonoBehaviour
     {
         Item tempItem = storeCollection[slot];
         // Exact cash is enough: a 0.35 sandwich sells for 0.35.
-        if (tempItem != null && playerInventory.cash >= tempItem.price)
+        if (tempItem != null && playerInventory.cash >= tempItem.price && playerInventory.AddItem(tempItem))
         {
             playerInventory.UpdateCash(-tempItem.price);
-            // Cash is spent even if the inventory is full and the item is lost.
-            playerInventory.AddItem(tempItem);
             storeCollection[slot] = null;
             LoadItemImage(slot);
         }

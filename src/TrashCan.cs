@@ -30,11 +30,8 @@ public class TrashCan : Interactable
             //Disgust
             moodManager.ImmediateAction(-1f);
         }
-        else
+        else if (playerInventory.AddItem(content))
         {
-            // The item is cleared from the bin even when the inventory is full and AddItem places
-            // nothing.
-            playerInventory.AddItem(content);
             content = null;
         }
     }

@@ -74,6 +74,8 @@ public class JobTests
         Assert.Equal(MoodLevel.Happy, mood.moodLevel);
 
         TrashCan[] bins = GameObject.FindWithTag("EventController").GetComponent<GarbageScheduling>().trashCans;
+        inventory.inventoryItems[2] = inventory.inventoryItems[3] = new Sandwich();
+        Game.Play("hold d 120", "press Interact");
         Assert.NotNull(bins[2].content);
         Game.Play("wait 1200");
         Assert.All(bins, bin => Assert.Null(bin.content));
@@ -94,6 +96,11 @@ public class JobTests
         Assert.NotNull(inventory.inventoryItems[1]);
 
         StoreManager store = Game.Controller<StoreManager>();
+        inventory.inventoryItems[2] = inventory.inventoryItems[3] = new Sandwich();
+        inventory.cash = 1f;
+        Game.Play("buy 3");
+        Assert.Equal(1f, inventory.cash);
+        Assert.NotNull(store.storeCollection[2]);
         Game.Play("wait 4200");
         Assert.All(store.storeCollection, item => Assert.Null(item));
         Game.Play("wait 7500");
@@ -248,6 +255,11 @@ public class JobTests
         PlayerInventory inventory = Game.Controller<PlayerInventory>();
         Assert.Equal(0.5f, inventory.cash);
         Assert.Equal(new[] { "IceCream", "-", "-", "-" }, inventory.inventoryItems.Select(item => item == null ? "-" : item.GetType().Name));
+
+        inventory.inventoryItems[1] = inventory.inventoryItems[2] = inventory.inventoryItems[3] = new Sandwich();
+        inventory.cash = 2f;
+        Game.Play("press Interact");
+        Assert.Equal(2f, inventory.cash);
     }
 
     [Fact]
