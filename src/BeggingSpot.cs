@@ -22,9 +22,8 @@ public class BeggingSpot : Interactable
 
     public override void Interact()
     {
-        // Leaves the running session and its timer unchanged once the timer has passed
-        // activityLength.
-        if (timeSinceInteract > activityLength)
+        // Leaves a running session and its timer unchanged.
+        if (isBegging)
         {
             return;
         }

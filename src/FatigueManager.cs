@@ -17,7 +17,7 @@ public class FatigueManager : MonoBehaviour
 
     PlayerControl playerScript;
     public FatigueLevel fatigueLevel; //Keeps track of fatigue level
-    public float fatigueDefaultRate = 0.005F; //General rate of fatigue over time
+    public float fatigueDefaultRate = 0.003F; //General rate of fatigue over time
     public float fatigueRate = 0.003f; //Rate of fatigue over time
     public float sleepRecoveryRate = 0.1f;
     private float fatigueBar = 100F; //Actual fatigue bar
