@@ -9,7 +9,7 @@ public class PlayerControl : MonoBehaviour
     float speed;
 
     public float hungerModifier;
-    public float fatigueModifier;
+    public float fatigueModifier = 1f;
 
     void Awake() //Hard References
     {
@@ -18,8 +18,8 @@ public class PlayerControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Speed is recomputed each frame from hunger and fatigue, for example 1 × 0.5 × 0.75 = 0.375
-    /// units per second.
+    /// Speed is recomputed each frame from hunger and fatigue, for example 1 × 1 × 0.75 = 0.75
+    /// units per second while awake and Hungry.
     /// </summary>
     void Update()
     {

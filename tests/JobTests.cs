@@ -19,7 +19,7 @@ public class JobTests
     public void PlayerWalksAnimatesAndFreezesInDialogue()
     {
         Game.Start("hold d,s 60");
-        Assert.InRange(Game.Player.x, 0.95f, 1f);
+        Assert.InRange(Game.Player.x, 0.99f, 1.01f);
         Assert.InRange(Game.Player.y, -1f, -0.95f);
         Assert.Equal(1f, GameObject.FindWithTag("Player").GetComponent<Animator>().GetFloat("Speed"));
 
@@ -35,7 +35,7 @@ public class JobTests
         Game.Start("hold d 900");
         Assert.InRange(Camera.main.transform.position.x, 13.34f, 13.4f);
         Game.Play("hold a,s 600");
-        Assert.InRange(Camera.main.transform.position.x, 4.9f, 5f);
+        Assert.InRange(Camera.main.transform.position.x, 4.95f, 5.05f);
         Assert.InRange(Camera.main.transform.position.y, -8.3f, -8.23f);
     }
 
