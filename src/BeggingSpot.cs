@@ -72,8 +72,7 @@ public class BeggingSpot : Interactable
         if (rng < 75)
         {
             // 1 to 4 cents; the upper bound 5 is exclusive.
-            int tempCash = Random.Range(1, 5);
-            inventory.UpdateCash(tempCash * 0.01f);
+            inventory.UpdateCash(Random.Range(1, 5) * 0.01f);
             return;
         }
 
@@ -81,8 +80,7 @@ public class BeggingSpot : Interactable
         if (rng < 90)
         {
             // 10 to 19 cents.
-            int tempCash = Random.Range(10, 20);
-            inventory.UpdateCash(tempCash * 0.01f);
+            inventory.UpdateCash(Random.Range(10, 20) * 0.01f);
             return;
         }
 

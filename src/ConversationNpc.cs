@@ -17,9 +17,9 @@ public abstract class ConversationNpc : Interactable
     {
         playerScript = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerControl>();
 
-        GameObject tempObject = GameObject.FindWithTag("Dialogue");
-        dialogueText = tempObject.GetComponentInChildren<Text>();
-        panelImage = tempObject.GetComponent<Image>();
+        GameObject dialogue = GameObject.FindWithTag("Dialogue");
+        dialogueText = dialogue.GetComponentInChildren<Text>();
+        panelImage = dialogue.GetComponent<Image>();
     }
 
     public override void Interact()

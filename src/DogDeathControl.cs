@@ -38,8 +38,7 @@ public class DogDeathControl : LayerOrder
                 // is reset first each frame.
                 transform.Translate(Vector2.right * -1f * Time.deltaTime);
 
-                Vector3 temp = transform.position;
-                if (temp.x <= 1.5f)
+                if (transform.position.x <= 1.5f)
                 {
                     facingLeft = false;
                 }

@@ -15,7 +15,6 @@ public class HalfEatenSandwich : ConsumableItem
 
     protected override void Consume()
     {
-        HungerManager tempHungerManager = GameObject.FindWithTag("GameController").GetComponent<HungerManager>();
-        tempHungerManager.Eat(nutritionalValue);
+        GameObject.FindWithTag("GameController").GetComponent<HungerManager>().Eat(nutritionalValue);
     }
 }

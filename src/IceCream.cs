@@ -16,12 +16,9 @@ public class IceCream : ConsumableItem
 
     protected override void Consume()
     {
-        GameObject tempObject = GameObject.FindWithTag("GameController");
+        GameObject gameController = GameObject.FindWithTag("GameController");
 
-        HungerManager tempHungerManager = tempObject.GetComponent<HungerManager>();
-        tempHungerManager.Eat(nutritionalValue);
-
-        MoodManager tempMoodManager = tempObject.GetComponent<MoodManager>();
-        tempMoodManager.ImmediateAction(moodValue);
+        gameController.GetComponent<HungerManager>().Eat(nutritionalValue);
+        gameController.GetComponent<MoodManager>().ImmediateAction(moodValue);
     }
 }

@@ -15,9 +15,6 @@ public class Sandwich : ConsumableItem
 
     protected override void Consume()
     {
-        GameObject tempObject = GameObject.FindWithTag("GameController");
-
-        HungerManager tempHungerManager = tempObject.GetComponent<HungerManager>();
-        tempHungerManager.Eat(nutritionalValue);
+        GameObject.FindWithTag("GameController").GetComponent<HungerManager>().Eat(nutritionalValue);
     }
 }

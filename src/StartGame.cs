@@ -24,7 +24,7 @@ public class StartGame : MonoBehaviour
             manager.enabled = true;
             player.enabled = true;
             camera.enabled = true;
-            canvas.GetComponent<Canvas>().enabled = true;
+            canvas.enabled = true;
             // Destroying this object removes the start screen so the key is handled only once.
             Destroy(gameObject);
         }

@@ -21,11 +21,11 @@ public class StoreManager : MonoBehaviour
 
     public void BuyItem(int slot)
     {
-        Item tempItem = storeCollection[slot];
+        Item item = storeCollection[slot];
         // Exact cash is enough: a 0.35 sandwich sells for 0.35.
-        if (tempItem != null && playerInventory.cash >= tempItem.price && playerInventory.AddItem(tempItem))
+        if (item != null && playerInventory.cash >= item.price && playerInventory.AddItem(item))
         {
-            playerInventory.UpdateCash(-tempItem.price);
+            playerInventory.UpdateCash(-item.price);
             storeCollection[slot] = null;
             LoadItemImage(slot);
         }
@@ -36,8 +36,7 @@ public class StoreManager : MonoBehaviour
         // Five sandwiches fill slots 0 to 4 and leave one empty.
         for (int i = 0; i < 5; i++)
         {
-            Sandwich tempSandwich = new Sandwich();
-            AddToStock(tempSandwich);
+            AddToStock(new Sandwich());
         }
     }
 

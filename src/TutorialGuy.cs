@@ -8,7 +8,7 @@ public class TutorialGuy : ConversationNpc
     bool isRunning;
     float distanceTraveled;
     Animator animator;
-    Vector3 temp = new Vector3(-1f, 1f, 1f);
+    Vector3 runningScale = new Vector3(-1f, 1f, 1f);
 
     public override void Act()
     {
@@ -21,7 +21,7 @@ public class TutorialGuy : ConversationNpc
         ChangeOrder();
         if (isRunning)
         {
-            transform.localScale = temp;
+            transform.localScale = runningScale;
 
             // Both the distance and the move use 2 units per second, so he lasts 10 seconds.
             distanceTraveled += Time.deltaTime * 2f;
