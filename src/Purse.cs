@@ -20,7 +20,6 @@ class Purse : ConsumableItem
         MoodManager moodManager = GameObject.FindWithTag("GameController").GetComponent<MoodManager>();
 
         playerInventory.UpdateCash(cashValue);
-        // Uses the literal -10, not lostMood.
-        moodManager.ImmediateAction(-10f);
+        moodManager.ImmediateAction(lostMood);
     }
 }

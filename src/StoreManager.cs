@@ -15,7 +15,7 @@ public class StoreManager : MonoBehaviour
     {
         playerInventory = GetComponent<PlayerInventory>();
         // Replaces any inspector array, so storeImageCollection needs at least six buttons.
-        storeCollection = new Item[(2 * 3)];
+        storeCollection = new Item[6];
         InitializeStock();
     }
 

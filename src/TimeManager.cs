@@ -60,9 +60,7 @@ public class TimeManager : MonoBehaviour
             RunNightEvents();
         }
 
-        // The wrap uses a literal 300 rather than timePerDay, so changing timePerDay alone does
-        // not change the day length.
-        if (timeInDay > 300)
+        if (timeInDay > timePerDay)
         {
             timeInDay = 0f;
             day++;
