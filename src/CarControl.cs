@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class CarControl : LayerOrder
 {
-    float timeSinceLast;
+    float loopStartTime;
     Vector3 startPlace;
 
     void Start()
     {
         // Start time and position are captured once, so every loop restarts from the spawn point.
-        timeSinceLast = Time.time;
+        loopStartTime = Time.time;
         startPlace = transform.position;
     }
 
@@ -18,11 +18,11 @@ public class CarControl : LayerOrder
 
         // Drives left at 2 units per second for 21 seconds, about 42 units, then snaps back to the
         // spawn position.
-        if (Time.time - timeSinceLast < 21)
+        if (Time.time - loopStartTime < 21)
             transform.Translate(Vector3.left * 2 * Time.deltaTime);
         else
         {
-            timeSinceLast = Time.time;
+            loopStartTime = Time.time;
             transform.position = startPlace;
         }
     }

@@ -5,13 +5,13 @@ public class DogControl : LayerOrder
     bool facingLeft = true;
     Animator animator;
 
-    DogInteraction idle;
+    DogInteraction interaction;
     void Start()
     {
         animator = GetComponent<Animator>();
         animator.SetFloat("Speed", 1);
 
-        idle = GetComponent<DogInteraction>();
+        interaction = GetComponent<DogInteraction>();
     }
 
     void Update()
@@ -19,7 +19,7 @@ public class DogControl : LayerOrder
         ChangeOrder();
 
         // While the dog interaction is active, the walk stops and the animator shows idle.
-        if (idle.isActive)
+        if (interaction.isActive)
         {
             animator.SetFloat("Speed", 0);
         }

@@ -7,14 +7,14 @@ using UnityEngine;
 public class DogDeathControl : LayerOrder
 {
     Animator animator;
-    DogDeathInteraction idle;
+    DogDeathInteraction interaction;
     bool facingLeft = true;
 
     void Start()
     {
         animator = GetComponent<Animator>();
         animator.SetFloat("Speed", 1f);
-        idle = GetComponent<DogDeathInteraction>();
+        interaction = GetComponent<DogDeathInteraction>();
     }
 
     void Update()
@@ -23,7 +23,7 @@ public class DogDeathControl : LayerOrder
 
         // Speed 0 freezes the walk animation once the dog has been talked to; movement is also
         // skipped.
-        if (idle.isActive)
+        if (interaction.isActive)
         {
             animator.SetFloat("Speed", 0f);
         }

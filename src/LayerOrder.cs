@@ -30,15 +30,15 @@ public abstract class LayerOrder : MonoBehaviour
             sprite.sortingOrder = -1;
         }
     }
-    public void ChangeOrder(int value, int value2)
+    public void ChangeOrder(int frontOrder, int backOrder)
     {
         if (player.transform.position.y > transform.position.y)
         {
-            sprite.sortingOrder = value;
+            sprite.sortingOrder = frontOrder;
         }
         else if (player.transform.position.y < transform.position.y)
         {
-            sprite.sortingOrder = -value2;
+            sprite.sortingOrder = -backOrder;
         }
     }
 }

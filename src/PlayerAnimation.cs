@@ -6,19 +6,19 @@ public class PlayerAnimation : MonoBehaviour
     private FatigueManager sleep;
 
     DogDeathInteraction conversation;
-    bool switcher;
-    bool isDeath;
+    bool isInDialogue;
+    bool hasConversation;
    
 
 
     void Start()
     {
         // The dog dialogue check is active only when a Dog-tagged object exists at Start;
-        // otherwise switcher stays false.
+        // otherwise isInDialogue stays false.
         if(GameObject.FindGameObjectWithTag("Dog"))
         {
             conversation = GameObject.FindGameObjectWithTag("Dog").GetComponent<DogDeathInteraction>();
-            isDeath = true;
+            hasConversation = true;
         }
         animator = GetComponent<Animator>();
         sleep = GameObject.FindGameObjectWithTag("GameController").GetComponent<FatigueManager>();
@@ -26,13 +26,13 @@ public class PlayerAnimation : MonoBehaviour
     }
     void Update()
     {
-        if (isDeath)
+        if (hasConversation)
         {
             // An open dialogue panel forces the idle animation regardless of input.
-            switcher = conversation.panelImage.enabled;
+            isInDialogue = conversation.panelImage.enabled;
         }
         
-        if (!switcher)
+        if (!isInDialogue)
         {
             if ((Input.GetKey("up") || Input.GetKey("down") || Input.GetKey("left") || Input.GetKey("right") || Input.GetKey("a") ||
                      Input.GetKey("w") || Input.GetKey("d") || Input.GetKey("s")) && !sleep.isSleeping)
