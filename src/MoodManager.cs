@@ -100,8 +100,8 @@ public class MoodManager : MonoBehaviour
     }
 
     //Method to handle instantaneous changes to depression
-    public void ImmediateAction(float activityValue)
+    public void ImmediateAction(float changeValue)
     {
-        ChangeDepressionValue(activityValue);
+        ChangeDepressionValue(changeValue);
     }
 }
