@@ -7,7 +7,7 @@ public class CarControl : LayerOrder
 
     void Start()
     {
-        // Start time and position are captured once, so every loop restarts from the spawn point.
+        // The position is captured once, so every loop restarts from the spawn point.
         loopStartTime = Time.time;
         startPlace = transform.position;
     }
